@@ -197,19 +197,12 @@ Write(writer, "\" visible=\"True\" />\r\n");
     static private PropertyTable CreatePropertiesTable()
     {
         PropertyTable table = new PropertyTable();
-        PropertySpec prop;
-        prop = new PropertySpec("gxValuesTransaction", typeof(Transaction), "", "");
-        table.Properties.Add(prop);
-        prop = new PropertySpec("oavParameters", typeof(DktOAVParameters), "", "");
-        table.Properties.Add(prop);
-        prop = new PropertySpec("attDefinitionPrefix2", typeof(string), "", "");
-        table.Properties.Add(prop);
-        prop = new PropertySpec("attDefinitionId", typeof(string), "", "");
-        table.Properties.Add(prop);
-        prop = new PropertySpec("varDefinitionAttributeId", typeof(string), "", "");
-        table.Properties.Add(prop);
-        prop = new PropertySpec("levelType", typeof(string), "", "");
-        table.Properties.Add(prop);
+        table.Properties.Add(new PropertySpec("gxValuesTransaction", typeof(Transaction), "", ""));
+        table.Properties.Add(new PropertySpec("oavParameters", typeof(DktOAVParameters), "", ""));
+        table.Properties.Add(new PropertySpec("attDefinitionPrefix2", typeof(string), "", ""));
+        table.Properties.Add(new PropertySpec("attDefinitionId", typeof(string), "", ""));
+        table.Properties.Add(new PropertySpec("varDefinitionAttributeId", typeof(string), "", ""));
+        table.Properties.Add(new PropertySpec("levelType", typeof(string), "", ""));
         return table;
     }
 
